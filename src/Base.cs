@@ -65,6 +65,7 @@ public class Base : MonoBehaviour {
     {
         X += dx;
         Y += dy;
+        Z += dz;
     }
     public void SetPosi(float x, float y, float z)
     {
