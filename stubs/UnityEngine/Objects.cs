@@ -57,7 +57,7 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-        public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         // Adding a RectTransform replaces the Transform; do it before parenting.
         public T AddComponent<T>() where T : Component, new()
@@ -125,7 +125,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 
         internal Component Clone() { return (Component)MemberwiseClone(); }
     }
