@@ -28,9 +28,9 @@ public class Base : MonoBehaviour {
     public float SX { get { var ri = GetComponent<Rigidbody>(); return ri.velocity.x; } set { var ri = GetComponent<Rigidbody>(); var v = ri.velocity; v.x = value; ri.velocity = v; } }
     public float SY { get { var ri = GetComponent<Rigidbody>(); return ri.velocity.y; } set { var ri = GetComponent<Rigidbody>(); var v = ri.velocity; v.y = value; ri.velocity = v; } }
     public float SZ { get { var ri = GetComponent<Rigidbody>(); return ri.velocity.z; } set { var ri = GetComponent<Rigidbody>(); var v = ri.velocity; v.z = value; ri.velocity = v; } }
-    public Vector3 SVec { get { var ri = GetComponent<Rigidbody>(); return ri.velocity; } set { var ri = GetComponent<Rigidbody>(); var v = ri.velocity; v = value; ri.velocity = v; } }
+    public Vector3 SVec { get { var ri = GetComponent<Rigidbody>(); return ri.velocity; } set { GetComponent<Rigidbody>().velocity = value; } }
 
-    public Quaternion Rotate { get { return transform.rotation; } set { var r = transform.rotation; r = value; transform.rotation = r; } }
+    public Quaternion Rotate { get { return transform.rotation; } set { transform.rotation = value; } }
 
     /// <summary>
     /// Size accessors need a RectTransform, so only UI objects can use them.
@@ -47,18 +47,16 @@ public class Base : MonoBehaviour {
         if (prefab == null)
         {
             obj = Resources.Load("Prefabs/" + name) as GameObject;
-            prefab = obj;
         }
         return obj;
     }
 
-    public static Type CreateInstance<Type>(GameObject prefab, Vector3 p)
-            where Type : Base
+    public static T CreateInstance<T>(GameObject prefab, Vector3 p)
+            where T : Base
     {
         GameObject obj = Instantiate(prefab, p, Quaternion.identity);
         // Null when the spawned object has no component of the requested type.
-        Type v = obj.GetComponent<Type>();
-        return v;
+        return obj.GetComponent<T>();
     }
 
     public void AdPosi(float dx, float dy, float dz)

@@ -8,7 +8,7 @@ public class MaiCame : Base
     /// <summary>
     /// Writing the summed angles back keeps x and z while only the yaw changes.
     /// </summary>
-    public Vector3 ANGLE { get { return MainCamera.transform.localEulerAngles; } set { Vector3 v = MainCamera.transform.localEulerAngles; v = value; MainCamera.transform.localEulerAngles = v; } }
+    public Vector3 ANGLE { get { return MainCamera.transform.localEulerAngles; } set { MainCamera.transform.localEulerAngles = value; } }
 
     // Use this for initialization
     void Start()
