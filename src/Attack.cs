@@ -46,10 +46,10 @@ public class Attack : MonoBehaviour
         }
        
        //敵を倒すイベントが発生したら
+       // Enemy hits only show the effect, with no sound and no slow motion.
        if (col.tag  == "Enemy" )
         {
-            Vector3 pos = transform.position;
-            EffekseerHandle effectHandle2 = EffekseerSystem.PlayEffect("damegeef", pos);
+            EffekseerSystem.PlayEffect("damegeef", transform.position);
 
         }
 
@@ -57,17 +57,14 @@ public class Attack : MonoBehaviour
        if(col.tag == "Building")
         {
             audioSource.Play();
-            Vector3 a = transform.position;
-            EffekseerHandle effectHandle = EffekseerSystem.PlayEffect("damegeef", a);
+            EffekseerSystem.PlayEffect("damegeef", transform.position);
             GameController.SlowDown();
            
         }
-       // Enemy hits only show the effect, with no sound and no slow motion.
        if(col.tag == "Track")
         {
             audioSource.Play();
-            Vector3 a = transform.position;
-            EffekseerHandle effectHandle = EffekseerSystem.PlayEffect("damegeef", a);
+            EffekseerSystem.PlayEffect("damegeef", transform.position);
             Vector3 hit = col.gameObject.transform.position;
             Vector3 pos = transform.position;
             // The push points from this hitbox toward the truck. Example: hitbox (0,0,0), truck
@@ -76,7 +73,7 @@ public class Attack : MonoBehaviour
             pos *= -1.15f;
             pos.y *= 1.1f;
              // The push is added to the existing velocity, so repeated hits build on each other.
-             Track.gameObject.GetComponent<Rigidbody>().velocity += pos ;
+             Track.GetComponent<Rigidbody>().velocity += pos ;
             GameController.SlowDown();
         }
     }

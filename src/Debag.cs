@@ -19,7 +19,7 @@ public class Debag : Base
         {
             // Holding Q spawns a copy every frame; the int Random.Range gives whole offsets 0 to
             // 19 in x and z and a random yaw.
-            GameObject o = Instantiate(body,new Vector3(transform.position.x + Random.Range(0,20),transform.position.y, transform.position.z + Random.Range(0, 20)), Quaternion.AngleAxis(Random.Range(0, 360), Vector3.up));
+            Instantiate(body,new Vector3(transform.position.x + Random.Range(0,20),transform.position.y, transform.position.z + Random.Range(0, 20)), Quaternion.AngleAxis(Random.Range(0, 360), Vector3.up));
         }
     }
 }

@@ -37,9 +37,9 @@ public class EnemyAttack : MonoBehaviour
             goriraController.HP= goriraController.HP-1;
             // エフェクトを指定の座標で再生
             Vector3 position = transform.position;
-            EffekseerHandle effectHandle2 = EffekseerSystem.PlayEffect("EnemyDamageef", position);
+            EffekseerHandle effectHandle = EffekseerSystem.PlayEffect("EnemyDamageef", position);
             // The enemy hit effect is drawn at half size.
-            effectHandle2.SetScale(new Vector3(0.5f, 0.5f, 0.5f));
+            effectHandle.SetScale(new Vector3(0.5f, 0.5f, 0.5f));
 
             // The first child sphere collider is turned off after a hit, so the same attack cannot
             // keep damaging the player.
