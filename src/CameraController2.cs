@@ -13,7 +13,7 @@ public class CameraController2 : MonoBehaviour
 
     void Start()
     {
-        this.transform.LookAt(new Vector3(player.transform.position.x,player.transform.position.y,player.transform.position.z));
+        this.transform.LookAt(player.transform.position);
     }
 
     /// <summary>
@@ -69,7 +69,7 @@ public class CameraController2 : MonoBehaviour
 
         // カメラを毎フレーム プレイヤーの足元に向ける
        
-        this.transform.LookAt(new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z));
+        this.transform.LookAt(player.transform.position);
     }
 
     /// <summary>回転 </summary>

@@ -10,37 +10,37 @@ public class Item : Base {
     /// Push speed; arrows change it by 0.1 per frame. S and A push positive, W and D negative, and
     /// a later key in this order overrides an earlier one.
     /// </summary>
-    float f = 40.0f;
+    float speed = 40.0f;
 
     // Update is called once per frame
     void Update () {
         if (Input.GetKey(KeyCode.UpArrow))
         {
-            f += 0.1f;
+            speed += 0.1f;
         }
         if (Input.GetKey(KeyCode.DownArrow))
         {
-            f -= 0.1f;
+            speed -= 0.1f;
         }
 
         if(Input.GetKey(KeyCode.S))
         {
-            SZ = f;
+            SZ = speed;
             SX = 0;
         }
         if (Input.GetKey(KeyCode.W))
         {
-            SZ = -f;
+            SZ = -speed;
             SX = 0;
         }
         if (Input.GetKey(KeyCode.A))
         {
-            SX = f;
+            SX = speed;
             SZ = 0;
         }
         if (Input.GetKey(KeyCode.D))
         {
-            SX = -f;
+            SX = -speed;
             SZ = 0;
         }
     }
