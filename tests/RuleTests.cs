@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules, branches and bounds that the jobs rest on.
+// The rules, branches and bounds that the scripts rest on.
 public class RuleTests : Play
 {
     [Fact]

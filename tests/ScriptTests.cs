@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One short test a job of the game, through the scene as the example builds it.
-public class JobTests : Play
+// One short test for each part of the game, through the scene as the example builds it.
+public class ScriptTests : Play
 {
     [Fact]
     public void HitboxPlaysEffectsAndPushesTheTruck()
