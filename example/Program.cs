@@ -2,7 +2,7 @@
 // A line holds KeyCode names held that frame ("LeftArrow Z"), contacts "A>B" and messages
 // "A.Method" delivered before the frame, and may start with a number that repeats it.
 // It prints the output lines as they happen, then the objects whose state changed and one line
-// of game state. "quit" ends it.
+// of game state. The game quitting (output line "quit") ends it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
